@@ -166,6 +166,12 @@ namespace DrameVio
         /// </summary>
         private void drawMoveRobot(Object sender, EventArgs e)
         {
+            // The search raises this on its worker thread; the controls are updated on the form's.
+            if (InvokeRequired)
+            {
+                Invoke(new EventHandler(drawMoveRobot), sender, e);
+                return;
+            }
             // Every robot step counts as one move, including steps made by the automatic search.
             moveCount++;
             lblMoveCount.Text = "Total Moves: " + moveCount;
@@ -430,8 +436,8 @@ namespace DrameVio
         /// <param name="e">the event argument</param>
         private void testMoveRobotToGoal(Object sender, EventArgs e)
         {
-            // The search runs off the UI thread, so the map events it raises, which update
-            // controls, also fire on that worker thread.
+            // The search runs off the UI thread; drawMoveRobot passes its moves back to the form's
+            // thread.
             BackgroundWorker bg = new BackgroundWorker();
             bg.WorkerReportsProgress = true;
             bg.DoWork += (object o, DoWorkEventArgs args) => {
