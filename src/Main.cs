@@ -231,6 +231,12 @@ namespace DrameVio
 
         private void redrawGoalLocation(Object sender, EventArgs e)
         {
+            // Also raised by the search's worker thread when the robot steps off a goal.
+            if (InvokeRequired)
+            {
+                Invoke(new EventHandler(redrawGoalLocation), sender, e);
+                return;
+            }
             drawOverSpace(GOAL, floorMap.GoalRow, floorMap.GoalColumn);
         }
 
@@ -293,6 +299,8 @@ namespace DrameVio
         private void drawEntireFloorMap()
         {
             // resets and clears the background image and gets the graphics ready to draw.
+            imgFloorGraphics.Dispose();
+            imgFloor.Dispose();
             imgFloor = new Bitmap(pnlFloorPlan.Width, pnlFloorPlan.Height);
             imgFloorGraphics = Graphics.FromImage(imgFloor);
 
@@ -426,6 +434,7 @@ namespace DrameVio
             Graphics g = pnlFloorPlan.CreateGraphics();
             
             g.DrawImage(imgFloor, 0, 0);
+            g.Dispose();
 
         }
 
@@ -436,8 +445,8 @@ namespace DrameVio
         /// <param name="e">the event argument</param>
         private void testMoveRobotToGoal(Object sender, EventArgs e)
         {
-            // The search runs off the UI thread; drawMoveRobot passes its moves back to the form's
-            // thread.
+            // The search runs off the UI thread; drawMoveRobot and redrawGoalLocation pass its moves
+            // back to the form's thread.
             BackgroundWorker bg = new BackgroundWorker();
             bg.WorkerReportsProgress = true;
             bg.DoWork += (object o, DoWorkEventArgs args) => {

@@ -1,3 +1,5 @@
+using System.Diagnostics;
+using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -45,6 +47,38 @@ namespace DrameVio.Tests
                 Assert.Equal("Total Moves: 0", Get<Label>(form, "lblMoveCount").Text);
                 Assert.Equal("", Get<RichTextBox>(form, "rtbLog").Text);
                 Assert.Equal("Robot Location: 1,1", Get<Label>(form, "lblRobotLocation").Text);
+            }
+        }
+
+        [Fact]
+        public void SearchMovesTheRobotOnTheFormsThread()
+        {
+            Control.CheckForIllegalCrossThreadCalls = true;
+            using (Main form = new Main())
+            {
+                form.Show();
+                typeof(Main).GetField("fileName", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .SetValue(form, Level.Write("2 4 0 4"));
+                Get<ToolStripMenuItem>(form, "resetToolStripMenuItem").PerformClick();
+
+                // The form's own handlers for the search's end show message boxes.
+                AITestFunctions ai = Get<AITestFunctions>(form, "testAI");
+                foreach (string name in new[] { "robotReachedDestination", "errorTryingToMoveRobot" })
+                    typeof(AITestFunctions).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ai, null);
+                bool reached = false;
+                ai.robotReachedDestination += (s, e) => reached = true;
+
+                Get<ToolStripMenuItem>(form, "moveToGoalToolStripMenuItem1").PerformClick();
+                Stopwatch clock = Stopwatch.StartNew();
+                while (!reached && clock.ElapsedMilliseconds < 10000)
+                    Application.DoEvents();
+
+                Assert.True(reached);
+                Assert.Equal("Robot Location: 3,0", Get<Label>(form, "lblRobotLocation").Text);
+                Assert.Equal("Total Moves: 3", Get<Label>(form, "lblMoveCount").Text);
+                // The goal the robot passed over is drawn again.
+                int tile = Get<Panel>(form, "pnlFloorPlan").Width / 4;
+                Assert.Equal(Color.Green.ToArgb(), Get<Bitmap>(form, "imgFloor").GetPixel(tile + tile / 2, tile / 2).ToArgb());
             }
         }
     }
