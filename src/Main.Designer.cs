@@ -30,9 +30,9 @@ namespace DrameVio
         {
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.saveToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.openToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.resetToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.moveToGoalToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.moveToGoalToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.pnlFloorPlan = new System.Windows.Forms.Panel();
             this.lblFloorSize = new System.Windows.Forms.Label();
             this.btnMoveNorth = new System.Windows.Forms.Button();
@@ -54,7 +54,7 @@ namespace DrameVio
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileToolStripMenuItem,
             this.resetToolStripMenuItem,
-            this.moveToGoalToolStripMenuItem1,
+            this.moveToGoalToolStripMenuItem,
             this.tsmiManualMovement});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
@@ -66,17 +66,17 @@ namespace DrameVio
             // fileToolStripMenuItem
             // 
             this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.saveToolStripMenuItem});
+            this.openToolStripMenuItem});
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
             this.fileToolStripMenuItem.Size = new System.Drawing.Size(37, 20);
             this.fileToolStripMenuItem.Text = "File";
             // 
-            // saveToolStripMenuItem
+            // openToolStripMenuItem
             // 
-            this.saveToolStripMenuItem.Name = "saveToolStripMenuItem";
-            this.saveToolStripMenuItem.Size = new System.Drawing.Size(103, 22);
-            this.saveToolStripMenuItem.Text = "Open";
-            this.saveToolStripMenuItem.Click += new System.EventHandler(this.fileOpenClick);
+            this.openToolStripMenuItem.Name = "openToolStripMenuItem";
+            this.openToolStripMenuItem.Size = new System.Drawing.Size(103, 22);
+            this.openToolStripMenuItem.Text = "Open";
+            this.openToolStripMenuItem.Click += new System.EventHandler(this.fileOpenClick);
             // 
             // resetToolStripMenuItem
             // 
@@ -85,12 +85,12 @@ namespace DrameVio
             this.resetToolStripMenuItem.Text = "Reset";
             this.resetToolStripMenuItem.Click += new System.EventHandler(this.fileReset);
             // 
-            // moveToGoalToolStripMenuItem1
+            // moveToGoalToolStripMenuItem
             // 
-            this.moveToGoalToolStripMenuItem1.Name = "moveToGoalToolStripMenuItem1";
-            this.moveToGoalToolStripMenuItem1.Size = new System.Drawing.Size(86, 20);
-            this.moveToGoalToolStripMenuItem1.Text = "MoveToGoal";
-            this.moveToGoalToolStripMenuItem1.Click += new System.EventHandler(this.testMoveRobotToGoal);
+            this.moveToGoalToolStripMenuItem.Name = "moveToGoalToolStripMenuItem";
+            this.moveToGoalToolStripMenuItem.Size = new System.Drawing.Size(86, 20);
+            this.moveToGoalToolStripMenuItem.Text = "MoveToGoal";
+            this.moveToGoalToolStripMenuItem.Click += new System.EventHandler(this.testMoveRobotToGoal);
             // 
             // pnlFloorPlan
             // 
@@ -247,7 +247,7 @@ namespace DrameVio
         #endregion
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem saveToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem openToolStripMenuItem;
         private System.Windows.Forms.Panel pnlFloorPlan;
         private System.Windows.Forms.Label lblFloorSize;
         private System.Windows.Forms.Button btnMoveNorth;
@@ -259,7 +259,7 @@ namespace DrameVio
         private System.Windows.Forms.RichTextBox rtbLog;
         private System.Windows.Forms.Label lblMoveCount;
         private System.Windows.Forms.Label lblRobotLocation;
-        private System.Windows.Forms.ToolStripMenuItem moveToGoalToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem moveToGoalToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem tsmiManualMovement;
         private System.Windows.Forms.ToolStripMenuItem tsmiEnableManualMovementToggle;
     }

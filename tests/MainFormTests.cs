@@ -68,7 +68,7 @@ namespace DrameVio.Tests
                 bool reached = false;
                 ai.robotReachedDestination += (s, e) => reached = true;
 
-                Get<ToolStripMenuItem>(form, "moveToGoalToolStripMenuItem1").PerformClick();
+                Get<ToolStripMenuItem>(form, "moveToGoalToolStripMenuItem").PerformClick();
                 Stopwatch clock = Stopwatch.StartNew();
                 while (!reached && clock.ElapsedMilliseconds < 10000)
                     Application.DoEvents();
