@@ -141,19 +141,19 @@ namespace DrameVio {
         // the target will be removed form the game and will 
         // decriment the number of targets to find since there will be one less.
         public bool moveRobotNorth( bool canMoveTarget = true ) {
-            // The next row up; the name holds a coordinate, not a count of cells.
-            int distance = robotRow - 1;
+            // The next row up.
+            int newRow = robotRow - 1;
             // Check if this is a valid location to move in, else return faile.
-            if ( !isValidLocation( distance, robotColumn ) ) return false;
+            if ( !isValidLocation( newRow, robotColumn ) ) return false;
             // Check the piece to the north. If it is a wall, prevent the move.
-            if ( isWallOccupyingSpace( distance, robotColumn ) ) return false;
+            if ( isWallOccupyingSpace( newRow, robotColumn ) ) return false;
             // Check if the space north is a target and if it can be moved then.
-            if ( isMovingTarget( distance, robotColumn ) ) {
+            if ( isMovingTarget( newRow, robotColumn ) ) {
                 // With pushing disabled a target blocks the move like a wall does.
                 if ( !canMoveTarget ) return false;
                 // The pushed target goes two rows up; if it cannot move, the robot stays put and
                 // nothing changes.
-                if ( !moveTargetNewLocation( distance - 1, robotColumn ) ) return false;
+                if ( !moveTargetNewLocation( newRow - 1, robotColumn ) ) return false;
             }
             // Pass control to helper function to move a robot for this direction.
             bool redrawGoal = moveRobotOffSpaceCheckGoalRedrawCall();
@@ -168,16 +168,16 @@ namespace DrameVio {
         // ----------------------------------------------------------------- SOUTH
         public bool moveRobotSouth( bool canMoveTarget = true ) {
             // The row below the robot.
-            int distance = robotRow + 1;
+            int newRow = robotRow + 1;
             // Check if this is a valid location to move in, else return faile.
-            if ( !isValidLocation( distance, robotColumn ) ) return false;
+            if ( !isValidLocation( newRow, robotColumn ) ) return false;
             // Check the piece to the south. If it is a wall, prevent the move.
-            if ( isWallOccupyingSpace( distance, robotColumn ) ) return false;
+            if ( isWallOccupyingSpace( newRow, robotColumn ) ) return false;
             // Check if the space south is a target and if it can be moved then.
-            if ( isMovingTarget( distance, robotColumn ) ) {
+            if ( isMovingTarget( newRow, robotColumn ) ) {
                 if ( !canMoveTarget ) return false;
                 // The target lands two rows below the robot's current row.
-                if ( !moveTargetNewLocation( distance + 1, robotColumn ) ) return false;
+                if ( !moveTargetNewLocation( newRow + 1, robotColumn ) ) return false;
             }
             // Pass control to helper function to move a robot for this direction.
             bool redrawGoal = moveRobotOffSpaceCheckGoalRedrawCall();
@@ -192,16 +192,16 @@ namespace DrameVio {
         // ----------------------------------------------------------------- EAST
         public bool moveRobotEast( bool canMoveTarget = true ) {
             // The column to the east of the robot.
-            int distance = robotColumn + 1;
+            int newColumn = robotColumn + 1;
             // Check if this is a valid location to move in, else return faile.
-            if ( !isValidLocation( robotRow, distance ) ) return false;
+            if ( !isValidLocation( robotRow, newColumn ) ) return false;
             // Check the piece to the east. If it is a wall, prevent the move.
-            if ( isWallOccupyingSpace( robotRow, distance ) ) return false;
+            if ( isWallOccupyingSpace( robotRow, newColumn ) ) return false;
             // Check if the space east is a target and if it can be moved then.
-            if ( isMovingTarget( robotRow, distance ) ) {
+            if ( isMovingTarget( robotRow, newColumn ) ) {
                 if ( !canMoveTarget ) return false;
                 // The target lands two columns east of the robot.
-                if ( !moveTargetNewLocation( robotRow, distance + 1 ) ) return false;
+                if ( !moveTargetNewLocation( robotRow, newColumn + 1 ) ) return false;
             }
             // Pass control to helper function to move a robot for this direction.
             bool redrawGoal = moveRobotOffSpaceCheckGoalRedrawCall();
@@ -216,16 +216,16 @@ namespace DrameVio {
         // ----------------------------------------------------------------- WEST
         public bool moveRobotWest( bool canMoveTarget = true ) {
             // The column to the west of the robot.
-            int distance = robotColumn - 1;
+            int newColumn = robotColumn - 1;
             // Check if this is a valid location to move in, else return faile.
-            if ( !isValidLocation( robotRow, distance ) ) return false;
+            if ( !isValidLocation( robotRow, newColumn ) ) return false;
             // Check the piece to the west. If it is a wall, prevent the move.
-            if ( isWallOccupyingSpace( robotRow, distance ) ) return false;
+            if ( isWallOccupyingSpace( robotRow, newColumn ) ) return false;
             // Check if the space west is a target and if it can be moved then.
-            if ( isMovingTarget( robotRow, distance ) ) {
+            if ( isMovingTarget( robotRow, newColumn ) ) {
                 if ( !canMoveTarget ) return false;
                 // The target lands two columns west of the robot.
-                if ( !moveTargetNewLocation( robotRow, distance - 1 ) ) return false;
+                if ( !moveTargetNewLocation( robotRow, newColumn - 1 ) ) return false;
             }
             // Pass control to helper function to move a robot for this direction.
             bool redrawGoal = moveRobotOffSpaceCheckGoalRedrawCall();
