@@ -70,7 +70,7 @@ namespace DrameVio {
                 // result from this method.
                 eventRobotReacheDestination();
             } else {
-                eventErrorTryingToRemoveRobot();
+                eventErrorTryingToMoveRobot();
             }
         }
 
@@ -209,13 +209,13 @@ namespace DrameVio {
                 // a fallback here.
                 if ( goalRow == robotRow ) {
                     if ( !moveRobotToCloserColumn( goalColumn ) ) {
-                        eventErrorTryingToRemoveRobot();
+                        eventErrorTryingToMoveRobot();
                         return;
                     }
                 } else if ( goalColumn == robotColumn ) {
                     // On the goal column, a blocked row move ends the walk at once.
                     if ( !moveRobotToCloserRow( goalRow ) ) {
-                        eventErrorTryingToRemoveRobot();
+                        eventErrorTryingToMoveRobot();
                         return;
                     }
                 } else {
@@ -226,7 +226,7 @@ namespace DrameVio {
                             // The row step failed, so the column step is tried; both failing ends
                             // the walk.
                             if ( !moveRobotToCloserColumn( goalColumn ) ) {
-                                eventErrorTryingToRemoveRobot();
+                                eventErrorTryingToMoveRobot();
                                 return;
                             }
                         }
@@ -234,7 +234,7 @@ namespace DrameVio {
                         // On equal distances the column step goes first.
                         if ( !moveRobotToCloserColumn( goalColumn ) ) {
                             if ( !moveRobotToCloserRow( goalRow ) ) {
-                                eventErrorTryingToRemoveRobot();
+                                eventErrorTryingToMoveRobot();
                                 return;
                             }
                         }
@@ -247,7 +247,7 @@ namespace DrameVio {
         #region Private methods
 
         // Send a message if the robot failed to reach its destination.
-        private void eventErrorTryingToRemoveRobot() {
+        private void eventErrorTryingToMoveRobot() {
             if ( errorTryingToMoveRobot != null ) errorTryingToMoveRobot( this, EventArgs.Empty );
         }
 
